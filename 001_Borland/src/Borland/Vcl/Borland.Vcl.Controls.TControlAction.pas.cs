@@ -1,0 +1,402 @@
+using Borland.Delphi;
+
+namespace Borland.Vcl
+{
+	using System;
+	using System.ComponentModel;
+	using System.Runtime.InteropServices;
+	/// <summary>
+	/// Republishes members of TCustomControlAction with Browsable(true), so the designer lists
+	/// them; every member only forwards to the base, and no state is kept here.
+	/// </summary>
+	[Borland.Delphi.TUnitName("Borland.Vcl.Controls")]
+	public class TControlAction : TCustomControlAction
+	{
+		/// <summary>
+		/// DefaultValue (short)0 marks false as the default, so an unchanged value is not treated
+		/// as set.
+		/// </summary>
+		[System.ComponentModel.DefaultValueAttribute((short)0), System.ComponentModel.Browsable(true)]
+		public bool AutoCheck
+		{
+			get
+			{
+				bool r  = base.AutoCheck;
+				return r;
+			}
+			set
+			{
+				base.AutoCheck = value;
+			}
+		}
+		
+		[System.ComponentModel.Browsable(true)]
+		public string Caption
+		{
+			get
+			{
+				string r = base.Caption;
+				return r;
+			}
+			[param: System.Runtime.InteropServices.In]
+			set
+			{
+				base.Caption = value;
+			}
+		}
+		
+		[System.ComponentModel.DefaultValueAttribute((short)0), System.ComponentModel.Browsable(true)]
+		public bool Checked
+		{
+			get
+			{
+				bool r = base.Checked;
+				return r;
+			}
+			set
+			{
+				base.Checked = value;
+			}
+		}
+		
+		[System.ComponentModel.Browsable(true)]
+		public TPopupMenu DropdownMenu
+		{
+			get
+			{
+				TPopupMenu r = base.DropdownMenu;
+				return r;
+			}
+			set
+			{
+				base.DropdownMenu = value;
+			}
+		}
+		
+		/// <summary>
+		/// DefaultValue (short)(-1) marks true as the default, unlike the false-default flags
+		/// above.
+		/// </summary>
+		[System.ComponentModel.DefaultValueAttribute((short)(-1)), System.ComponentModel.Browsable(true)]
+		public bool Enabled
+		{
+			get
+			{
+				bool r = base.Enabled;
+				return r;
+			}
+			set
+			{
+				base.Enabled = value;
+			}
+		}
+		
+		[System.ComponentModel.DefaultValueAttribute((short)0), System.ComponentModel.Browsable(true)]
+		public bool EnableDropdown
+		{
+			get
+			{
+				bool r = base.EnableDropdown;
+				return r;
+			}
+			set
+			{
+				base.EnableDropdown = value;
+			}
+		}
+		
+		
+		[System.ComponentModel.DefaultValueAttribute(0), System.ComponentModel.Browsable(true)]
+		public int GroupIndex
+		{
+			get
+			{
+				int r = base.GroupIndex;
+				return r;
+			}
+			[param: System.Runtime.InteropServices.In]
+			set
+			{
+				base.GroupIndex = value;
+			}
+		}
+		
+		[System.ComponentModel.DefaultValueAttribute(0), System.ComponentModel.Browsable(true)]
+		public Borland.Vcl.THelpContext HelpContext
+		{
+			get
+			{
+				Borland.Vcl.THelpContext r = base.HelpContext;
+				return r;
+			}
+			set
+			{
+				base.HelpContext = value;
+			}
+		}
+		
+		[System.ComponentModel.Browsable(true)]
+		public string HelpKeyword
+		{
+			get
+			{
+				string r = base.HelpKeyword;
+				return r;
+			}
+			[param: System.Runtime.InteropServices.In]
+			set
+			{
+				base.HelpKeyword = value;
+			}
+		}
+		
+		[System.ComponentModel.DefaultValueAttribute((short)0), System.ComponentModel.Browsable(true)]
+		public Borland.Vcl.THelpType HelpType
+		{
+			get
+			{
+				Borland.Vcl.THelpType r = base.HelpType;
+				return r;
+			}
+			set
+			{
+				base.HelpType = value;
+			}
+		}
+		
+		[System.ComponentModel.Browsable(true)]
+		public string Hint
+		{
+			get
+			{
+				string r = base.Hint;
+				return r;
+			}
+			[param: System.Runtime.InteropServices.In]
+			set
+			{
+				base.Hint = value;
+			}
+		}
+		
+		/// <summary>
+		/// -1 is the default index, so a new action starts with no image.
+		/// </summary>
+		[System.ComponentModel.DefaultValueAttribute(- 1), System.ComponentModel.Browsable(true), TImageIndex]
+		public int ImageIndex
+		{
+			[return: TImageIndex]
+			get
+			{
+				int r = base.ImageIndex;
+				return r;
+			}
+			[param: TImageIndex]
+			set
+			{
+				base.ImageIndex = value;
+			}
+		}
+		
+		[System.ComponentModel.Browsable(true)]
+		public TPopupMenu PopupMenu
+		{
+			get
+			{
+				TPopupMenu r = base.PopupMenu;
+				return r;
+			}
+			set
+			{
+				base.PopupMenu = value;
+			}
+		}
+		
+		
+		[System.ComponentModel.DefaultValueAttribute((short)0), System.ComponentModel.Browsable(true)]
+		public Borland.Vcl.TShortCut ShortCut
+		{
+			get
+			{
+				Borland.Vcl.TShortCut r = base.ShortCut;
+				return r;
+			}
+			set
+			{
+				base.ShortCut = value;
+			}
+		}
+		
+		/// <summary>
+		/// The shortcut list is exposed through paired get_/set_ methods rather than a property,
+		/// and stored_SecondaryShortCuts decides whether it is written out.
+		/// </summary>
+		public TShortCutList get_SecondaryShortCuts()
+		{
+			TShortCutList r = base.SecondaryShortCuts;
+			return r;
+		}
+
+		public void set_SecondaryShortCuts([System.Runtime.InteropServices.In] TShortCutList Value)
+		{
+			base.SecondaryShortCuts = Value;
+		}
+
+		/// <summary>
+		/// Returns the base answer unchanged, so the storing rule stays that of the base class.
+		/// </summary>
+		public bool stored_SecondaryShortCuts()
+		{
+			bool r  = base.stored_SecondaryShortCuts();
+			return r;
+		}
+		
+		[System.ComponentModel.DefaultValueAttribute((short)(-1)), System.ComponentModel.Browsable(true)]
+		public bool Visible
+		{
+			get
+			{
+				bool r = base.Visible;
+				return r;
+			}
+			set
+			{
+				base.Visible = value;
+			}
+		}
+		
+		/// <summary>
+		/// Synchronized locks this instance for the call, so event get/set/add/remove on one action
+		/// are serialized against each other.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+		public TNotifyEvent get_OnExecute()
+		{
+			TNotifyEvent r = base.get_OnExecute();
+			return r;
+		} 
+		
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+		public void set_OnExecute( TNotifyEvent Value)
+		{
+			base.set_OnExecute(Value);
+		} 
+		
+		/// <summary>
+		/// Add and remove forward to the base event, so handlers attached here and through
+		/// set_OnExecute share one handler slot.
+		/// </summary>
+		public event TNotifyEvent OnExecute
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+			add
+			{
+				base.OnExecute += value;
+			}
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+			remove
+			{
+				base.OnExecute -= value;
+			}
+		} 
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+		public THintEvent get_OnHint()
+		{
+			THintEvent r = base.get_OnHint();
+			return r;
+		} 
+		
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+		public void set_OnHint( THintEvent Value)
+		{
+			base.set_OnHint(Value);
+		} 
+		
+		public event THintEvent OnHint
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+			add
+			{
+				base.OnHint += value;
+			}
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+			remove
+			{
+				base.OnHint -= value;
+			}
+		} 
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+		public TNotifyEvent get_OnUpdate()
+		{
+			TNotifyEvent r = base.get_OnUpdate();
+			return r;
+		} 
+		
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+		public void set_OnUpdate( TNotifyEvent Value)
+		{
+			base.set_OnUpdate(Value);
+		} 
+		
+		public event TNotifyEvent OnUpdate
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+			add
+			{
+				base.OnUpdate += value;
+			}
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+			remove
+			{
+				base.OnUpdate -= value;
+			}
+		} 
+
+		/// <summary>
+		/// Forces the Units.Controls class constructor to run first, so unit-level setup is done
+		/// before any TControlAction is used.
+		/// </summary>
+		static TControlAction()
+		{
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Units.Controls).TypeHandle);
+		}
+		public TControlAction(System.ComponentModel.Component AOwner) : 
+				base(AOwner)
+		{
+		}
+
+		/// <summary>
+		/// Class descriptor for TControlAction: records the instance type and parent descriptor,
+		/// and builds instances from an owner.
+		/// </summary>
+		[System.Runtime.InteropServices.ComVisibleAttribute(false), System.CLSCompliantAttribute(false)]
+		public class rf : Borland.Vcl.TCustomControlAction.qc
+		{
+			public static TControlAction.rf asr;
+
+			public rf()
+			{
+				// FInstanceTypeHandle and FClassParent must be set before the descriptor is used,
+				// since they link this class into the parent's descriptor chain.
+				FInstanceTypeHandle = typeof(Borland.Vcl.TControlAction).TypeHandle;
+				FClassParent = Borland.Vcl.TCustomControlAction.qc.arp;
+			} 
+
+			override public object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			{
+				object r = new Borland.Vcl.TControlAction(AOwner);
+				return r;
+			}
+
+			/// <summary>
+			/// Creates the single shared descriptor in asr, then runs the TControlAction static
+			/// constructor so the unit setup follows.
+			/// </summary>
+			static rf()
+			{
+				TControlAction.rf.asr = new TControlAction.rf();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.TControlAction).TypeHandle);
+			}
+		} 
+	}
+}	
