@@ -30,4 +30,46 @@ namespace Borland.Delphi {
             MinValue = minValue; MaxValue = maxValue; BaseType = baseType;
         }
     }
+
+    [AttributeUsage(AttributeTargets.All)]
+    public sealed class TInt32SubrangeAttribute : Attribute {
+        public readonly int MinValue, MaxValue;
+        public readonly Type BaseType;
+        public TInt32SubrangeAttribute (int minValue, int maxValue, Type baseType) {
+            MinValue = minValue; MaxValue = maxValue; BaseType = baseType;
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.All)]
+    public sealed class TUnitNameAttribute : Attribute {
+        public readonly string UnitName;
+        public TUnitNameAttribute (string unitName) { UnitName = unitName; }
+    }
+
+    /// <summary>Marks a constant that holds the key of a resource string.</summary>
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class TResourceKeyStringAttribute : Attribute {
+    }
+
+    /// <summary>The name that the member has in the source language.</summary>
+    [AttributeUsage(AttributeTargets.All)]
+    public sealed class TIdentifierAttribute : Attribute {
+        public readonly string Identifier;
+        public TIdentifierAttribute (string identifier) { Identifier = identifier; }
+    }
+
+    /// <summary>Marks a method as the handler of a window message.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class MessageMethodAttribute : Attribute {
+        public readonly int Message;
+        public MessageMethodAttribute (int message) { Message = message; }
+    }
+
+    [AttributeUsage(AttributeTargets.All)]
+    public sealed class TImageIndexAttribute : Attribute {
+    }
+
+    [AttributeUsage(AttributeTargets.All)]
+    public sealed class TComponentNameAttribute : Attribute {
+    }
 }

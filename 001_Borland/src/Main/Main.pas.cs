@@ -141,7 +141,7 @@ namespace Main
 			CurrentLocale.Caption = CultureInfo.CurrentCulture.NativeName;
 			CurrentLanguage.Caption = LoadResString("Main:TMainForm.InitForm:SLanguage");
 			// The measurement system picks the labels, hints and default speed text shown.
-			if (Multilizer.Units.I18N.MeasurementSystem == TMeasurementSystem.msUs)
+			if (Multilizer.Units.I18N.MeasurementSystem == TMeasurementSystem.msMetric)
 			{
 				DistanceEdit.Hint = LoadResString("Main:TMainForm.InitForm:SMetricDistanceHint");
 				DistanceLabel.Caption = LoadResString("Main:TMainForm.InitForm:SMetricDistanceLabel");

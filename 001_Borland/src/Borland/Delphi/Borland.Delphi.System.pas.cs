@@ -21,7 +21,7 @@ namespace Borland.Delphi {
     
     public interface IProxySystemSupport
     {
-        bool GetMethodAddress([TAliasType(typeof(Borland.Delphi.d))] Borland.Delphi.d AClass, [In] string AName, out System.Reflection.MemberInfo ACode);
+        bool GetMethodAddress([TAliasType(typeof(TClass))] TClass AClass, [In] string AName, out global::System.Reflection.MemberInfo ACode);
     }
     
     public interface ITextDeviceFactory
@@ -41,7 +41,7 @@ namespace Borland.Delphi {
     
     public delegate void TVCLFreeNotify(object AInstance);
     
-    public delegate string TVCLGetClassName(System.Type AType, string ASuggestedName);
+    public delegate string TVCLGetClassName(global::System.Type AType, string ASuggestedName);
 
     public delegate void TVCLInitLocaleOverride();
 

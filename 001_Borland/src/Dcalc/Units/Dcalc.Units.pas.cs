@@ -30,4 +30,12 @@ namespace Dcalc.Units {
             Borland.Vcl.Units.Forms.Application.Run();
         }
     }
+
+    /// <summary>The program's entry point; kept out of Dcalc, where a Main method would hide the namespace Main.</summary>
+    static class Program {
+        [System.STAThread]
+        static void Main () {
+            Dcalc.RunApplication();
+        }
+    }
 }

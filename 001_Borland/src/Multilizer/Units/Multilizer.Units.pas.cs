@@ -5,6 +5,14 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Borland.Delphi;
 
+namespace Multilizer {
+    /// <summary>The units that distances and speeds are shown in.</summary>
+    public enum TMeasurementSystem {
+        msMetric,
+        msUs
+    }
+}
+
 namespace Multilizer.Units {
     /// <summary><para>Unit defining national options.</para></summary>
     public sealed class I18N {
