@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Borland.Vcl.Units;
@@ -19,6 +20,7 @@ public class DcalcTests {
     static void Main () {
         RuntimeHelpers.RunClassConstructor(typeof(Dcalc.Units.Dcalc).TypeHandle);
         TMainForm form = Create(I18N.MeasurementSystem);
+        Console.OutputEncoding = Encoding.UTF8;
         Console.Write(form.SpeedingFine.Caption + "|" + form.CurrentLocale.Caption);
     }
 
@@ -123,7 +125,7 @@ public class DcalcTests {
     public void LangOptionSetsTheCultureBeforeTheWindowIsMade () {
         // "/lang:" is empty, "/language:fr" another option, "fr-FR" no option: only -LANG:de-DE is taken.
         ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + new Uri(typeof(DcalcTests).Assembly.CodeBase).LocalPath + "\" /lang: /language:fr fr-FR -LANG:de-DE") {
-            UseShellExecute = false, RedirectStandardOutput = true
+            UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8
         };
         Process child = Process.Start(start);
         string shown = child.StandardOutput.ReadToEnd();
