@@ -85,6 +85,12 @@ namespace Main
 					// 250 and 100 give 2 hours and round(60*50/100) = 30 minutes.
 					travelTime = unchecked(dist / speed);
 					travelMin = unchecked((int) checked((long) System.Math.Round(( double )unchecked(60 * (dist % speed)) / speed)));
+					// A remainder just below the speed rounds up to 60 minutes, which carry into the hours.
+					if (travelMin == 60)
+					{
+						travelTime = travelTime + 1;
+						travelMin = 0;
+					}
 					// Separate messages for 0, 1 and more hours allow singular and plural forms
 					// per language; only the last takes the hour count.
 					switch (travelTime)
