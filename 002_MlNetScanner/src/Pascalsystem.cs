@@ -79,6 +79,7 @@ namespace MlNetScanner {
       MemoryStream memStream;
       string fileNames = PtrToString(fileNamesPtr);
             imageList = new ImageList();
+            System.Collections.Generic.List<Image> images = new System.Collections.Generic.List<Image>();
             while ((fileNames.Length > 0)) {
                 semicolonPos = fileNames.IndexOf(';');
                 string fileName;
@@ -90,11 +91,15 @@ namespace MlNetScanner {
                     fileName = fileNames;
                     fileNames = "";
                 }
-                imageList.Images.Add(Image.FromFile(fileName));
+                images.Add(Image.FromFile(fileName));
+                imageList.Images.Add(images[images.Count - 1]);
             }
             memStream = new MemoryStream();
             BinaryFormatter f = new BinaryFormatter();
             f.Serialize(memStream, imageList.ImageStream);
+            // The list has copied the images once its stream is written: release them and their files.
+            foreach (Image image in images) image.Dispose();
+            imageList.Dispose();
             return StringToPtr(Convert.ToBase64String(memStream.GetBuffer(), 0, ((int)(memStream.Position))));
         }
         
@@ -115,6 +120,7 @@ namespace MlNetScanner {
                 image = imageList.Images[i];
                 fileName = Path.GetTempFileName();
                 image.Save(fileName);
+                image.Dispose();
                 if ((fileNames.Length > 0)) fileNames = (fileNames + ";");
                 fileNames = (fileNames + fileName);
             }
@@ -187,13 +193,15 @@ namespace MlNetScanner {
                 System.Collections.IDictionaryEnumerator resEnum;
                 fileName = PtrToString(fileNamePtr);
                 resxFile = new ResXResourceReader(fileName);
-                resFile = new ResourceWriter(Path.ChangeExtension(fileName, ".resources"));
-                resEnum = resxFile.GetEnumerator();
-                while (resEnum.MoveNext()) {
-                    resFile.AddResource(resEnum.Key.ToString(), resEnum.Value);
+                // The writer is closed even when the resx file or an entry in it fails.
+                using (resFile = new ResourceWriter(Path.ChangeExtension(fileName, ".resources"))) {
+                    resEnum = resxFile.GetEnumerator();
+                    while (resEnum.MoveNext()) {
+                        resFile.AddResource(resEnum.Key.ToString(), resEnum.Value);
+                    }
+                    resFile.Generate();
+                    resFile.Close();
                 }
-                resFile.Generate();
-                resFile.Close();
                 result = WordBool.MaxValue;
             }
             catch (Exception _E1) {
