@@ -28,7 +28,7 @@ public class DcalcTests {
     static TMainForm Create (TMeasurementSystem system) {
         I18N.MeasurementSystem = system;
         object form = null;
-        Forms.Application.CreateForm(TMainForm.rg.ass, ref form);
+        Forms.Application.CreateForm(TMainForm.TMainFormClass.Instance, ref form);
         ((TMainForm)form).DistanceEdit.FindForm().Show();
         return (TMainForm)form;
     }

@@ -11,7 +11,7 @@ using Controls = Borland.Vcl.Units.Controls;
 public class LibraryTests {
     [Fact]
     public void ControlActionForwardsToItsBaseAndStartsAtItsDefaults () {
-        TControlAction action = (TControlAction)TControlAction.rf.asr.__n44d8890f883820620ec58307(null);
+        TControlAction action = (TControlAction)TControlAction.TControlActionClass.Instance.Create(null);
         TCustomControlAction inner = action;
         foreach (PropertyInfo property in typeof(TControlAction).GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)) {
             MemberInfo member = typeof(TCustomControlAction).GetMember(property.Name).Single();
@@ -99,7 +99,7 @@ public class LibraryTests {
 
     [Fact]
     public void DisposeReleasesCaptureAndFreesTheCanvasOnce () {
-        Assert.IsType<TGraphicControl>(TGraphicControl.qw.asj.__n44d8890f883820620ec58307(null));
+        Assert.IsType<TGraphicControl>(TGraphicControl.TGraphicControlClass.Instance.Create(null));
         Painted holder = new Painted(), other = new Painted();
         Controls.SetCaptureControl(holder);
         other.Dispose();

@@ -23,18 +23,18 @@ namespace Borland.Vcl {
         }
 
         /// <summary>Class descriptor for TControl.</summary>
-        public class kc : TClass {
-            public static kc alt;
+        public class TControlClass : TClass {
+            public static TControlClass Instance;
 
-            public kc () {
+            public TControlClass () {
                 FInstanceTypeHandle = typeof(TControl).TypeHandle;
             }
 
-            static kc () {
-                alt = new kc();
+            static TControlClass () {
+                Instance = new TControlClass();
             }
 
-            public virtual object __n44d8890f883820620ec58307 (Component AOwner) {
+            public virtual object Create (Component AOwner) {
                 return new TControl(AOwner);
             }
         }
@@ -181,18 +181,18 @@ namespace Borland.Vcl {
         public event TNotifyEvent OnUpdate { add { FOnUpdate += value; } remove { FOnUpdate -= value; } }
 
         /// <summary>Class descriptor for TCustomControlAction.</summary>
-        public class qc : TClass {
-            public static qc arp;
+        public class TCustomControlActionClass : TClass {
+            public static TCustomControlActionClass Instance;
 
-            public qc () {
+            public TCustomControlActionClass () {
                 FInstanceTypeHandle = typeof(TCustomControlAction).TypeHandle;
             }
 
-            static qc () {
-                arp = new qc();
+            static TCustomControlActionClass () {
+                Instance = new TCustomControlActionClass();
             }
 
-            public virtual object __n44d8890f883820620ec58307 (Component AOwner) {
+            public virtual object Create (Component AOwner) {
                 return new TCustomControlAction(AOwner);
             }
         }

@@ -81,23 +81,23 @@ namespace Borland.Vcl {
         }
 
         /// <summary>Class descriptor for TForm.</summary>
-        public class ku : TControl.kc {
-            public static ku aml;
+        public class TFormClass : TControl.TControlClass {
+            public static new TFormClass Instance;
 
-            public ku () {
+            public TFormClass () {
                 FInstanceTypeHandle = typeof(TForm).TypeHandle;
-                FClassParent = TControl.kc.alt;
+                FClassParent = TControl.TControlClass.Instance;
             }
 
-            static ku () {
-                aml = new ku();
+            static TFormClass () {
+                Instance = new TFormClass();
             }
 
-            public override object __n44d8890f883820620ec58307 (Component AOwner) {
+            public override object Create (Component AOwner) {
                 return new TForm(AOwner);
             }
 
-            public virtual object __n031d950c2947446590b0e203 (Component AOwner, int Dummy, sm f) {
+            public virtual object CreateNew (Component AOwner, int Dummy, sm f) {
                 return new TForm(AOwner, Dummy, f);
             }
         }
@@ -115,8 +115,8 @@ namespace Borland.Vcl {
         }
 
         /// <summary>Creates a form through its descriptor; the first one becomes the main form.</summary>
-        public void CreateForm (TControl.kc InstanceClass, ref object Reference) {
-            Reference = InstanceClass.__n44d8890f883820620ec58307(this);
+        public void CreateForm (TControl.TControlClass InstanceClass, ref object Reference) {
+            Reference = InstanceClass.Create(this);
             if (FMainForm == null) FMainForm = (TForm)Reference;
         }
 

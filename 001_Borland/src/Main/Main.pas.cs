@@ -191,34 +191,34 @@ namespace Main
 		/// Class descriptor for TMainForm, building instances through either constructor.
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), System.CLSCompliantAttribute(false)]
-		public class rg : Borland.Vcl.TForm.ku
+		public class TMainFormClass : Borland.Vcl.TForm.TFormClass
 		{
-			public static TMainForm.rg ass;
+			public static new TMainForm.TMainFormClass Instance;
 
-			public rg()
+			public TMainFormClass()
 			{
 				FInstanceTypeHandle = typeof(Main.TMainForm).TypeHandle;
-				FClassParent = Borland.Vcl.TForm.ku.aml;
+				FClassParent = Borland.Vcl.TForm.TFormClass.Instance;
 			} 
 
-			override public object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			override public object Create(System.ComponentModel.Component AOwner)
 			{
 				object r = new Main.TMainForm(AOwner);
 				return r;
 			}
 
-			override public object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.sm.bmNormal)] Borland.Vcl.sm f)
+			override public object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.sm.bmNormal)] Borland.Vcl.sm f)
 			{
 				object r = new Main.TMainForm(AOwner, Dummy, f);
 				return r;
 			}
 
 			/// <summary>
-			/// Creates the shared descriptor in ass, then runs the TMainForm static constructor.
+			/// Creates the shared descriptor in Instance, then runs the TMainForm static constructor.
 			/// </summary>
-			static rg()
+			static TMainFormClass()
 			{
-				TMainForm.rg.ass = new TMainForm.rg();
+				TMainForm.TMainFormClass.Instance = new TMainForm.TMainFormClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Main.TMainForm).TypeHandle);
 			}
 		} 

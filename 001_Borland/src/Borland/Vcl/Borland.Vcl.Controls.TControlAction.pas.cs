@@ -370,31 +370,31 @@ namespace Borland.Vcl
 		/// and builds instances from an owner.
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), System.CLSCompliantAttribute(false)]
-		public class rf : Borland.Vcl.TCustomControlAction.qc
+		public class TControlActionClass : Borland.Vcl.TCustomControlAction.TCustomControlActionClass
 		{
-			public static TControlAction.rf asr;
+			public static new TControlAction.TControlActionClass Instance;
 
-			public rf()
+			public TControlActionClass()
 			{
 				// FInstanceTypeHandle and FClassParent must be set before the descriptor is used,
 				// since they link this class into the parent's descriptor chain.
 				FInstanceTypeHandle = typeof(Borland.Vcl.TControlAction).TypeHandle;
-				FClassParent = Borland.Vcl.TCustomControlAction.qc.arp;
+				FClassParent = Borland.Vcl.TCustomControlAction.TCustomControlActionClass.Instance;
 			} 
 
-			override public object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			override public object Create(System.ComponentModel.Component AOwner)
 			{
 				object r = new Borland.Vcl.TControlAction(AOwner);
 				return r;
 			}
 
 			/// <summary>
-			/// Creates the single shared descriptor in asr, then runs the TControlAction static
+			/// Creates the single shared descriptor in Instance, then runs the TControlAction static
 			/// constructor so the unit setup follows.
 			/// </summary>
-			static rf()
+			static TControlActionClass()
 			{
-				TControlAction.rf.asr = new TControlAction.rf();
+				TControlAction.TControlActionClass.Instance = new TControlAction.TControlActionClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.TControlAction).TypeHandle);
 			}
 		} 

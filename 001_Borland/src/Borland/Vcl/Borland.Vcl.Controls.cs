@@ -19,24 +19,24 @@ namespace Borland.Vcl
         }
 
         [CLSCompliant(false), ComVisibleAttribute(false)]
-        public class qw : TControl.kc
+        public class TGraphicControlClass : TControl.TControlClass
         {
-            public static TGraphicControl.qw asj;
+            public static new TGraphicControl.TGraphicControlClass Instance;
 
-            public qw() : 
+            public TGraphicControlClass() : 
                     base()
             {
                 this.FInstanceTypeHandle = typeof(Borland.Vcl.TGraphicControl).TypeHandle;
-                this.FClassParent = Borland.Vcl.TControl.kc.alt;
+                this.FClassParent = Borland.Vcl.TControl.TControlClass.Instance;
             }
             
-            static qw()
+            static TGraphicControlClass()
             {
-                TGraphicControl.qw.asj = new TGraphicControl.qw();
+                TGraphicControl.TGraphicControlClass.Instance = new TGraphicControl.TGraphicControlClass();
                 RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.TGraphicControl).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(Component AOwner)
+            public override object Create(Component AOwner)
             {
                 object result = new TGraphicControl(AOwner);
                 return result;

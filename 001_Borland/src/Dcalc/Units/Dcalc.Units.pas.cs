@@ -20,7 +20,7 @@ namespace Dcalc.Units {
             // Initialize must run before CreateForm.
             Borland.Vcl.Units.Forms.Application.Initialize();
             Borland.Vcl.TApplication application = Borland.Vcl.Units.Forms.Application;
-            Main.TMainForm.rg formClass = Main.TMainForm.rg.ass;
+            Main.TMainForm.TMainFormClass formClass = Main.TMainForm.TMainFormClass.Instance;
             // CreateForm fills the reference through ref object. The result is cast back and
             // stored, and the cast gives null if the created object is not a TMainForm.
             object mainForm = Main.Units.Main.MainForm;
