@@ -162,8 +162,8 @@ namespace MlNetScanner {
                             catch (Exception _E1) {
                                 Exception E2;
                                 E2 = _E1;
-                                Borland.Delphi.System.Unit.cm = E2;
-                                Borland.Delphi.System.Unit.cm = null;
+                                Borland.Delphi.System.Unit.CurrentException = E2;
+                                Borland.Delphi.System.Unit.CurrentException = null;
                             }
                         }
                         resFile.Generate();
@@ -175,10 +175,10 @@ namespace MlNetScanner {
             catch (Exception _E2) {
                 Exception e;
                 e = _E2;
-                Borland.Delphi.System.Unit.cm = e;
+                Borland.Delphi.System.Unit.CurrentException = e;
                 error = e.ToString();
                 result = WordBool.MinValue;
-                Borland.Delphi.System.Unit.cm = null;
+                Borland.Delphi.System.Unit.CurrentException = null;
             }
             return result;
         }
@@ -206,10 +206,10 @@ namespace MlNetScanner {
             }
             catch (Exception _E1) {
                 E = _E1;
-                Borland.Delphi.System.Unit.cm = E;
+                Borland.Delphi.System.Unit.CurrentException = E;
                 error = E.ToString();
                 result = WordBool.MinValue;
-                Borland.Delphi.System.Unit.cm = null;
+                Borland.Delphi.System.Unit.CurrentException = null;
             }
             return result;
         }

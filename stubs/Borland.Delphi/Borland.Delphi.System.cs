@@ -17,6 +17,6 @@ namespace Borland.Delphi {
 namespace Borland.Delphi.System {
     public sealed class Unit {
         /// <summary>The exception being handled in an except block; null outside one.</summary>
-        public static Exception cm;
+        public static Exception CurrentException;
     }
 }

@@ -22,12 +22,12 @@ namespace Borland.Delphi.Units {
         }
 
         /// <summary>The resource string Ident of a unit, in the current UI culture.</summary>
-        public static string atr (Type unitType, string Ident) {
+        public static string LoadResString (Type unitType, string Ident) {
             return new ResourceManager(unitType.Name, unitType.Assembly).GetString(Ident);
         }
 
-        /// <summary>Round: the nearest whole number, halves to the even one.</summary>
-        public static long ats (double X) {
+        /// <summary>The nearest whole number, halves to the even one.</summary>
+        public static long Round (double X) {
             return (long)Math.Round(X);
         }
     }

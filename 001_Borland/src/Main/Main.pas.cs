@@ -44,7 +44,7 @@ namespace Main
 		/// </summary>
 		private static string LoadResString(string Ident)
 		{
-			return Borland.Delphi.Units.System.atr(typeof(Main.Units.Main), Ident);
+			return Borland.Delphi.Units.System.LoadResString(typeof(Main.Units.Main), Ident);
 		}
 
 		/// <summary>
@@ -78,8 +78,8 @@ namespace Main
 				{
 					if (Multilizer.Units.I18N.MeasurementSystem == TMeasurementSystem.msUs)
 					{
-						dist = unchecked((int) Borland.Delphi.Units.System.ats(( double )Multilizer.Units.I18N.MILE_IN_METERS * dist / 1000));
-						speed = unchecked((int) Borland.Delphi.Units.System.ats(( double )Multilizer.Units.I18N.MILE_IN_METERS * speed / 1000));
+						dist = unchecked((int) Borland.Delphi.Units.System.Round(( double )Multilizer.Units.I18N.MILE_IN_METERS * dist / 1000));
+						speed = unchecked((int) Borland.Delphi.Units.System.Round(( double )Multilizer.Units.I18N.MILE_IN_METERS * speed / 1000));
 					}
 					// Integer division gives whole hours; the remainder becomes minutes. Example:
 					// 250 and 100 give 2 hours and round(60*50/100) = 30 minutes.
