@@ -159,9 +159,7 @@ namespace MlNetScanner {
                             try {
                                 resFile.AddResource(resEnum.Key.ToString(), resEnum.Value);
                             }
-                            catch (Exception _E1) {
-                                Exception E2;
-                                E2 = _E1;
+                            catch (Exception E2) {
                                 Borland.Delphi.System.Unit.CurrentException = E2;
                                 Borland.Delphi.System.Unit.CurrentException = null;
                             }
@@ -172,9 +170,7 @@ namespace MlNetScanner {
                 }
                 result = WordBool.MaxValue;
             }
-            catch (Exception _E2) {
-                Exception e;
-                e = _E2;
+            catch (Exception e) {
                 Borland.Delphi.System.Unit.CurrentException = e;
                 error = e.ToString();
                 result = WordBool.MinValue;
@@ -187,7 +183,6 @@ namespace MlNetScanner {
             ResourceWriter resFile;
             WordBool result;
             ResXResourceReader resxFile;
-            Exception E;
             try {
                 string fileName;
                 System.Collections.IDictionaryEnumerator resEnum;
@@ -204,8 +199,7 @@ namespace MlNetScanner {
                 }
                 result = WordBool.MaxValue;
             }
-            catch (Exception _E1) {
-                E = _E1;
+            catch (Exception E) {
                 Borland.Delphi.System.Unit.CurrentException = E;
                 error = E.ToString();
                 result = WordBool.MinValue;

@@ -203,14 +203,12 @@ namespace Main
 
 			override public object Create(System.ComponentModel.Component AOwner)
 			{
-				object r = new Main.TMainForm(AOwner);
-				return r;
+				return new Main.TMainForm(AOwner);
 			}
 
 			override public object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.sm.bmNormal)] Borland.Vcl.sm f)
 			{
-				object r = new Main.TMainForm(AOwner, Dummy, f);
-				return r;
+				return new Main.TMainForm(AOwner, Dummy, f);
 			}
 
 			/// <summary>

@@ -21,8 +21,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				bool r  = base.AutoCheck;
-				return r;
+				return base.AutoCheck;
 			}
 			set
 			{
@@ -35,8 +34,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				string r = base.Caption;
-				return r;
+				return base.Caption;
 			}
 			[param: System.Runtime.InteropServices.In]
 			set
@@ -50,8 +48,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				bool r = base.Checked;
-				return r;
+				return base.Checked;
 			}
 			set
 			{
@@ -64,8 +61,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				TPopupMenu r = base.DropdownMenu;
-				return r;
+				return base.DropdownMenu;
 			}
 			set
 			{
@@ -82,8 +78,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				bool r = base.Enabled;
-				return r;
+				return base.Enabled;
 			}
 			set
 			{
@@ -96,8 +91,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				bool r = base.EnableDropdown;
-				return r;
+				return base.EnableDropdown;
 			}
 			set
 			{
@@ -111,8 +105,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				int r = base.GroupIndex;
-				return r;
+				return base.GroupIndex;
 			}
 			[param: System.Runtime.InteropServices.In]
 			set
@@ -126,8 +119,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				Borland.Vcl.THelpContext r = base.HelpContext;
-				return r;
+				return base.HelpContext;
 			}
 			set
 			{
@@ -140,8 +132,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				string r = base.HelpKeyword;
-				return r;
+				return base.HelpKeyword;
 			}
 			[param: System.Runtime.InteropServices.In]
 			set
@@ -155,8 +146,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				Borland.Vcl.THelpType r = base.HelpType;
-				return r;
+				return base.HelpType;
 			}
 			set
 			{
@@ -169,8 +159,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				string r = base.Hint;
-				return r;
+				return base.Hint;
 			}
 			[param: System.Runtime.InteropServices.In]
 			set
@@ -188,8 +177,7 @@ namespace Borland.Vcl
 			[return: TImageIndex]
 			get
 			{
-				int r = base.ImageIndex;
-				return r;
+				return base.ImageIndex;
 			}
 			[param: TImageIndex]
 			set
@@ -203,8 +191,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				TPopupMenu r = base.PopupMenu;
-				return r;
+				return base.PopupMenu;
 			}
 			set
 			{
@@ -218,8 +205,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				Borland.Vcl.TShortCut r = base.ShortCut;
-				return r;
+				return base.ShortCut;
 			}
 			set
 			{
@@ -233,8 +219,7 @@ namespace Borland.Vcl
 		/// </summary>
 		public TShortCutList get_SecondaryShortCuts()
 		{
-			TShortCutList r = base.SecondaryShortCuts;
-			return r;
+			return base.SecondaryShortCuts;
 		}
 
 		public void set_SecondaryShortCuts([System.Runtime.InteropServices.In] TShortCutList Value)
@@ -247,8 +232,7 @@ namespace Borland.Vcl
 		/// </summary>
 		public bool stored_SecondaryShortCuts()
 		{
-			bool r  = base.stored_SecondaryShortCuts();
-			return r;
+			return base.stored_SecondaryShortCuts();
 		}
 		
 		[System.ComponentModel.DefaultValueAttribute((short)(-1)), System.ComponentModel.Browsable(true)]
@@ -256,8 +240,7 @@ namespace Borland.Vcl
 		{
 			get
 			{
-				bool r = base.Visible;
-				return r;
+				return base.Visible;
 			}
 			set
 			{
@@ -272,8 +255,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnExecute()
 		{
-			TNotifyEvent r = base.get_OnExecute();
-			return r;
+			return base.get_OnExecute();
 		} 
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -302,8 +284,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public THintEvent get_OnHint()
 		{
-			THintEvent r = base.get_OnHint();
-			return r;
+			return base.get_OnHint();
 		} 
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -328,8 +309,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnUpdate()
 		{
-			TNotifyEvent r = base.get_OnUpdate();
-			return r;
+			return base.get_OnUpdate();
 		} 
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -384,8 +364,7 @@ namespace Borland.Vcl
 
 			override public object Create(System.ComponentModel.Component AOwner)
 			{
-				object r = new Borland.Vcl.TControlAction(AOwner);
-				return r;
+				return new Borland.Vcl.TControlAction(AOwner);
 			}
 
 			/// <summary>

@@ -38,16 +38,14 @@ namespace Borland.Vcl
 
             public override object Create(Component AOwner)
             {
-                object result = new TGraphicControl(AOwner);
-                return result;
+                return new TGraphicControl(AOwner);
             }
         }
         internal TCanvas FCanvas;
 
         internal TCanvas GetCanvas()
         {
-            TCanvas result = FCanvas;
-            return result;
+            return FCanvas;
         }
 
         [MessageMethod(15)]
@@ -89,8 +87,7 @@ namespace Borland.Vcl
         {
             get
             {
-                TCanvas result = this.GetCanvas();
-                return result;
+                return this.GetCanvas();
             }
         }
 

@@ -19,12 +19,10 @@ namespace Dcalc.Units {
         public static void RunApplication () {
             // Initialize must run before CreateForm.
             Borland.Vcl.Units.Forms.Application.Initialize();
-            Borland.Vcl.TApplication application = Borland.Vcl.Units.Forms.Application;
-            Main.TMainForm.TMainFormClass formClass = Main.TMainForm.TMainFormClass.Instance;
             // CreateForm fills the reference through ref object. The result is cast back and
             // stored, and the cast gives null if the created object is not a TMainForm.
             object mainForm = Main.Units.Main.MainForm;
-            application.CreateForm(formClass, ref mainForm);
+            Borland.Vcl.Units.Forms.Application.CreateForm(Main.TMainForm.TMainFormClass.Instance, ref mainForm);
             Main.Units.Main.MainForm = mainForm as Main.TMainForm;
             // Run keeps running until the application ends.
             Borland.Vcl.Units.Forms.Application.Run();

@@ -28,8 +28,7 @@ namespace Borland.Vcl.Units {
         /// <returns>Returns true if two rectangles are equal.</returns>
         public static bool EqualRect ([In] TRect R1, [In] TRect R2) {
             // Equality is whatever TRect.Equals defines; this wrapper adds no rule of its own.
-            bool Result = R1.Equals(R2);
-            return Result;
+            return R1.Equals(R2);
         }
         
         /// <summary>Constructs a new rectangle given the corner coordinates.</summary>
@@ -41,8 +40,7 @@ namespace Borland.Vcl.Units {
         public static TRect Rect (int ALeft, int ATop, int ARight, int ABottom) {
             // The arguments are left, top, right, bottom, in that order. This differs from the
             // left, right, top, bottom order the static constructor uses when it fills EmptyRect.
-            TRect Result = TRect.Create(ALeft, ATop, ARight, ABottom);
-            return Result;
+            return TRect.Create(ALeft, ATop, ARight, ABottom);
         }
         
         /// <summary>Determines whether a point resides within the bounds of a rectangle.</summary>
@@ -50,8 +48,7 @@ namespace Borland.Vcl.Units {
         /// <param name="P">The point of interest.</param>
         /// <returns>Returns true if a point resides within the bounds of a rectangle.</returns>
         public static bool PtInRect ([In] TRect ARect, [In] TPoint P) {
-            bool Result = ARect.Contains(P);
-            return Result;
+            return ARect.Contains(P);
         }
         
         /// <summary>Retrieves the coordinates of the rectangle formed by the intersection of two given rectangles.</summary>
@@ -62,16 +59,14 @@ namespace Borland.Vcl.Units {
         public static bool IntersectRect (out TRect ARect, [In] TRect R1, [In] TRect R2) {
             // ARect is an out parameter, so it is assigned on every call. Callers should still
             // read it only when the result is true.
-            bool Result = R1.GetIntersect(R2, out ARect);
-            return Result;
+            return R1.GetIntersect(R2, out ARect);
         }
         
         /// <summary>Indicates if a rectangle is empty.</summary>
         /// <param name="ARect">Structure describing source rectangle.</param>
         /// <returns>Boolean indicating if rectangle is empty.</returns>
         public static bool IsRectEmpty ([In] TRect ARect) {
-            bool Result = ARect.IsEmpty();
-            return Result;
+            return ARect.IsEmpty();
         }
         
         /// <summary>Offsets a rectangles coordinates by a specified amount.</summary>
@@ -83,8 +78,7 @@ namespace Borland.Vcl.Units {
             // The offset rectangle replaces the caller's variable through ref, and the result is
             // true on every call. Callers that test the result learn nothing from it.
             ARect = ARect.GetOffset(DX, DY);
-            bool Result = true;
-            return Result;
+            return true;
         }
         
         /// <summary>Determines the dimensions given a width, height, and top left corner.</summary>
@@ -100,8 +94,7 @@ namespace Borland.Vcl.Units {
         public static TRect Bounds (int ALeft, int ATop, int AWidth, int AHeight) {
             // The last two arguments are a width and a height, not the right and bottom edges that
             // Rect takes.
-            TRect Result = Borland.Vcl.TRect.Bounds(ALeft, ATop, AWidth, AHeight);
-            return Result;
+            return Borland.Vcl.TRect.Bounds(ALeft, ATop, AWidth, AHeight);
         }
         
         /// <summary>Constructs a TPoint structure from input coordinates.</summary>
@@ -109,8 +102,7 @@ namespace Borland.Vcl.Units {
         /// <param name="AX">X coordinate of point</param>
         /// <param name="AY">Y coordinate of point</param>
         public static TPoint Point (int AX, int AY) {
-            TPoint Result = TPoint.Create(AX, AY);
-            return Result;
+            return TPoint.Create(AX, AY);
         }
         
         /// <summary>
@@ -118,8 +110,7 @@ namespace Borland.Vcl.Units {
         /// -32768..32767 before calling.
         /// </summary>
         public static TSmallPoint SmallPoint (short AX, short AY) {
-            TSmallPoint Result = TSmallPoint.Create(AX, AY);
-            return Result;
+            return TSmallPoint.Create(AX, AY);
         }
         
         /// <summary>Determines the validity of a specific point.</summary>
@@ -129,8 +120,7 @@ namespace Borland.Vcl.Units {
         /// </returns>
         public static bool InvalidPoint ([In] TPoint At) {
             // Whether a point counts as invalid is decided by TPoint.IsInvalid, not here.
-            bool Result = At.IsInvalid();
-            return Result;
+            return At.IsInvalid();
         }
         
         /// <summary>
