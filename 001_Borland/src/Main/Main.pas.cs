@@ -78,13 +78,13 @@ namespace Main
 				{
 					if (Multilizer.Units.I18N.MeasurementSystem == TMeasurementSystem.msUs)
 					{
-						dist = unchecked((int) Borland.Delphi.Units.System.Round(( double )Multilizer.Units.I18N.MILE_IN_METERS * dist / 1000));
-						speed = unchecked((int) Borland.Delphi.Units.System.Round(( double )Multilizer.Units.I18N.MILE_IN_METERS * speed / 1000));
+						dist = (int) Borland.Delphi.Units.System.Round((double)Multilizer.Units.I18N.MILE_IN_METERS * dist / 1000);
+						speed = (int) Borland.Delphi.Units.System.Round((double)Multilizer.Units.I18N.MILE_IN_METERS * speed / 1000);
 					}
 					// Integer division gives whole hours; the remainder becomes minutes. Example:
 					// 250 and 100 give 2 hours and round(60*50/100) = 30 minutes.
-					travelTime = unchecked(dist / speed);
-					travelMin = unchecked((int) checked((long) System.Math.Round(( double )unchecked(60 * (dist % speed)) / speed)));
+					travelTime = dist / speed;
+					travelMin = (int) System.Math.Round((double)(60 * (dist % speed)) / speed);
 					// A remainder just below the speed rounds up to 60 minutes, which carry into the hours.
 					if (travelMin == 60)
 					{
