@@ -148,8 +148,8 @@ namespace MlNetScanner {
                     resName = resHeap[nri];
                     resStream = asm.GetManifestResourceStream(resName);
                     BinaryReader resReader = new BinaryReader(resStream);
-                    uint resType = resReader.ReadUInt32();
-                    if ((resType == 3203386062)) {
+                    int resType = resReader.ReadInt32();
+                    if ((resType == ResourceManager.MagicNumber)) {
                         resStream.Seek(0, SeekOrigin.Begin);
                         ResourceReader resSet = new ResourceReader(resStream);
                         resFile = new ResXResourceWriter(((((outputDir + "\\") 

@@ -75,8 +75,7 @@ namespace Multilizer.Units {
                         lowerArg = "";
                     }
                     tArg = lowerArg;
-                    // 47 and 45 are the character codes of '/' and '-'.
-                    if (tArg.Length != 0 && (tArg[0] == 47 || tArg[0] == 45)) {
+                    if (tArg.Length != 0 && (tArg[0] == '/' || tArg[0] == '-')) {
                         /* Is a command line option */  if (string.IsNullOrEmpty(optionStr)) {
                             // With an empty optionStr, every switch is skipped and only a bare
                             // argument can supply the locale.
