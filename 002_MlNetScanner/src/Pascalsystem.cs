@@ -32,16 +32,16 @@ namespace MlNetScanner {
     public static void SetListViewItemSubItem(int i, IntPtr value) => listViewItm.SubItems[i].Text = PtrToString(value);
     
     public static void SetListViewItemData(IntPtr value) {
-      MemoryStream f = new MemoryStream(Convert.FromBase64String(PtrToString(value)));
-      BinaryFormatter i = new BinaryFormatter();
-      listViewItm = ((ListViewItem)(i.Deserialize(f)));
+      MemoryStream stream = new MemoryStream(Convert.FromBase64String(PtrToString(value)));
+      BinaryFormatter formatter = new BinaryFormatter();
+      listViewItm = ((ListViewItem)(formatter.Deserialize(stream)));
     }
     
     public static IntPtr GetListViewItemData() {
-      MemoryStream f = new MemoryStream();
-      BinaryFormatter i = new BinaryFormatter();
-      i.Serialize(f, listViewItm);
-      return StringToPtr(Convert.ToBase64String(f.GetBuffer(), 0, ((int)(f.Position))));
+      MemoryStream stream = new MemoryStream();
+      BinaryFormatter formatter = new BinaryFormatter();
+      formatter.Serialize(stream, listViewItm);
+      return StringToPtr(Convert.ToBase64String(stream.GetBuffer(), 0, ((int)(stream.Position))));
     }
     
     public static IntPtr GetTreeNodeText() => StringToPtr(currentTreeNode.Text);
@@ -60,17 +60,17 @@ namespace MlNetScanner {
                     ? WordBool.MaxValue : WordBool.MinValue;
     
     public static void SetTreeNodeData(IntPtr value) {
-      MemoryStream f = new MemoryStream(Convert.FromBase64String(PtrToString(value)));
-      BinaryFormatter i = new BinaryFormatter();
-      rootTreeNode = ((TreeNode)(i.Deserialize(f)));
+      MemoryStream stream = new MemoryStream(Convert.FromBase64String(PtrToString(value)));
+      BinaryFormatter formatter = new BinaryFormatter();
+      rootTreeNode = ((TreeNode)(formatter.Deserialize(stream)));
       currentTreeNode = rootTreeNode;
     }
     
     public static IntPtr GetTreeNodeData() {
-      MemoryStream f = new MemoryStream();
-      BinaryFormatter i = new BinaryFormatter();
-      i.Serialize(f, rootTreeNode);
-      return StringToPtr(Convert.ToBase64String(f.GetBuffer(), 0, ((int)(f.Position))));
+      MemoryStream stream = new MemoryStream();
+      BinaryFormatter formatter = new BinaryFormatter();
+      formatter.Serialize(stream, rootTreeNode);
+      return StringToPtr(Convert.ToBase64String(stream.GetBuffer(), 0, ((int)(stream.Position))));
     }
     
     public static IntPtr ImageFilesToString(IntPtr fileNamesPtr) {
@@ -95,8 +95,8 @@ namespace MlNetScanner {
                 imageList.Images.Add(images[images.Count - 1]);
             }
             memStream = new MemoryStream();
-            BinaryFormatter f = new BinaryFormatter();
-            f.Serialize(memStream, imageList.ImageStream);
+            BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Serialize(memStream, imageList.ImageStream);
             // The list has copied the images once its stream is written: release them and their files.
             foreach (Image image in images) image.Dispose();
             imageList.Dispose();
@@ -112,8 +112,8 @@ namespace MlNetScanner {
             string fileNames;
             imageList = new ImageList();
             MemoryStream sMem = new MemoryStream(Convert.FromBase64String(PtrToString(value)));
-            BinaryFormatter f = new BinaryFormatter();
-            imageList.ImageStream = ((ImageListStreamer)(f.Deserialize(sMem)));
+            BinaryFormatter formatter = new BinaryFormatter();
+            imageList.ImageStream = ((ImageListStreamer)(formatter.Deserialize(sMem)));
             fileNames = "";
             lastIndex = (imageList.Images.Count - 1);
             for (i = 0; (i <= lastIndex); i = (i + 1)) {
